@@ -11,6 +11,7 @@ public class ShowAdOnStart : MonoBehaviour
 
     IEnumerator Start()
     {
+        Advertisement.Initialize(gameId, enableTestMode);
         while (!Advertisement.isInitialized || !Advertisement.IsReady())
         {
             yield return new WaitForSeconds(0.5f);

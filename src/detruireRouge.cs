@@ -67,8 +67,8 @@ public class detruireRouge : MonoBehaviour {
 				} else if (tourJoueur.joueur2 == true) {
 					if (score.rouge == 1 && tourJoueur.phaseActuel == tourJoueur.PhasesTour.CHANGEMENT) {
 						
-						tourJoueur.tourJoueur2 = true;
-						tourJoueur.tourJoueur1 = false;
+						tourJoueur.tourJoueur1 = true;
+						tourJoueur.tourJoueur2 = false;
 
 						tourJoueur.faute = true;
 					} else if (score.rouge == 2 && tourJoueur.phaseActuel == tourJoueur.PhasesTour.CHANGEMENT) {

@@ -37,8 +37,12 @@ public class dragBouleBlanche : MonoBehaviour {
 		dragEnd = false;
 	}
 
+	protected virtual bool placement(){
+		return tourJoueur.dragging;
+	}
+
 		void Update(){
-				if (tourJoueur.dragging == true) { 
+				if (placement() == true) { 
 						if (dragEnd == true) {
 
 								Ray ray = 

@@ -24,7 +24,9 @@ public class mouvementCanne : MonoBehaviour {
 					// repeats every frame until one exists.
 					boule = GameObject.Find ("bouleBlanche");
 			}
-		if (tourJoueur.mouvementCanne == true && tourJoueur.dragging == false) {
+		// In joueur1VsIA the flags are tourJoueurIA's; MouseOrbitBillardIA turns the same xX.
+		bool ia = Application.loadedLevelName == "joueur1VsIA";
+		if ((ia ? tourJoueurIA.mouvementCanne : tourJoueur.mouvementCanne) == true && (ia ? tourJoueurIA.dragging : tourJoueur.dragging) == false) {
 			canneInPlace = true;
 		} else {
 			canneInPlace = false;

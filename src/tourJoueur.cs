@@ -93,6 +93,7 @@ public class tourJoueur : MonoBehaviour
     void Start()
     {
         dragging = true;
+        premiereBouleJoue = faute = tourJoueur1 = tourJoueur2 = false;
         instantierBoules();
 
         phaseActuel = PhasesTour.START;

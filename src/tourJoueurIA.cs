@@ -103,6 +103,7 @@ public class tourJoueurIA : MonoBehaviour {
 		lel = new GameObject();
 		lel.name = "lel";
 		dragging = true;
+		premiereBouleJoue = faute = tourJoueur1 = tourOrdinateur = false;
 		instantierBoules();
 		phaseActuel = PhasesTour.START;
 	}
@@ -814,6 +815,8 @@ public class tourJoueurIA : MonoBehaviour {
 				}
 				
 			}
+			if (scoreIA.ScoreJ == 0 && GameObject.FindGameObjectWithTag ("noire")) // Plus de jaunes : la boule noire devient la cible
+				IAtarget = GameObject.FindGameObjectWithTag ("noire");
 		}
 		else // S'il est égal à 0 on calcule la boule la plus proche dans les boules rouges et jaunes
 		{
