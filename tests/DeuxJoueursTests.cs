@@ -26,12 +26,13 @@ public class DeuxJoueursTests {
 		Jeu.Cliquer("valideName");
 		Jeu.Cliquer("valideName");
 		GameObject boule = Jeu.Blanche;
-		Vector3 p = Jeu.Pixel(boule);
+		Vector3 p = Jeu.Pixel(boule), vue = GameObject.Find("Main Camera").transform.position;
 		Jeu.Glisser(p.x, p.y, p.x + 40, p.y);
 		Vector3 placee = boule.transform.position;
 		Assert.Equal(4.39f, placee.y);
 		Assert.InRange(placee.z, -5.72f, -0.1f);
 		Assert.Equal(90f, MouseOrbitBillard.xX);
+		Assert.Equal(vue, GameObject.Find("Main Camera").transform.position);
 		p = Jeu.Pixel(boule);
 		Jeu.Glisser(p.x, p.y, p.x + 900, p.y + 300);
 		Assert.Equal(-5.72f, boule.transform.position.z);

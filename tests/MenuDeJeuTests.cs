@@ -48,6 +48,10 @@ public class MenuDeJeuTests {
 		Assert.True(settings.bruitAct);
 		Jeu.Faire("click X");
 		Assert.Equal(0.25f, PlayerPrefs.GetFloat("VolumeMusic"));
+		music.volumeuh = 1;
+		Application.LoadLevel(scene);
+		Jeu.Faire("wait 0.04");
+		Assert.Equal(0.25f, GameObject.Find("music").audio.volume);
 	}
 
 	[Theory]

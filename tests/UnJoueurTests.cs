@@ -105,8 +105,9 @@ public class UnJoueurTests {
 		Jeu.Cliquer("valideName");
 		Jeu.Faire("click Pret !", "wait 2");
 		Jeu.Tirer();
-		Jeu.Faire("pot noire", "wait 5.1");
+		Jeu.Faire("pot noire");
 		Assert.True(Jeu.Affiche("Le joueur 2 gagne, bravo !"));
+		Jeu.Faire("wait 5.1");
 		Assert.Equal(new[] { 2, 1, 0 }, Statistiques());
 	}
 
