@@ -29,7 +29,7 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime => 0.02f;
-		public static float time => Engine.frame * 0.02f;
+		public static float time => Engine.frame * deltaTime;
 	}
 
 	/// <summary>The mouse, as the host moves and presses it (pixels, origin bottom-left).</summary>
