@@ -11,6 +11,10 @@ public static class Host {
 	static readonly HashSet<GameObject> potted = new HashSet<GameObject>();
 
 	public static void Main (string[] args) {
+		if (args.Length > 1) {
+			string[] size = args[1].Split('x');
+			UnityEngine.Screen.SetResolution(int.Parse(size[0]), int.Parse(size[1]), true);
+		}
 		Start(args.Length > 0 ? args[0] : "menuPrincipal", "playerprefs.txt");
 		string line;
 		while ((line = Console.ReadLine()) != null) Console.Write(Command(line));
@@ -161,7 +165,11 @@ public static class Host {
 		Camera cam = Camera.main;
 		foreach (GameObject go in Engine.objects) {
 			s.Append($"  object {go.name} [{go.tag}] at {go.transform.position}");
-			if (go.camera != null) s.Append(go.camera.enabled ? " camera on" : " camera off");
+			if (go.camera != null) {
+				Rect r = go.camera.rect;
+				s.Append(go.camera.enabled ? " camera on" : " camera off").Append($" viewport ({r.x:0.000}, {r.y:0.000}, {r.width:0.000}, {r.height:0.000})");
+			}
+			if (go.renderer != null) s.Append(" materials").Append(string.Concat(go.renderer.materials.Select(m => $" ({m.color.r * 255:0}, {m.color.g * 255:0}, {m.color.b * 255:0})")));
 			if (go.rigidbody != null) s.Append($" velocity {go.rigidbody.velocity}");
 			if (go.GetComponent<SphereCollider>() != null && cam != null) {
 				Vector3 p = cam.WorldToScreenPoint(go.transform.position);

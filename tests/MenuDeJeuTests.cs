@@ -69,6 +69,7 @@ public class MenuDeJeuTests {
 			Jeu.Faire("click Changer la couleur du tapis");
 			Assert.Equal(couleurs[i % 4], tapis.color);
 		}
+		Assert.Contains("materials (255, 255, 255) (255, 255, 255) (0, 50, 118)", Host.Command("screen"));
 		Application.LoadLevel(scene);
 		Jeu.Faire("wait 0.04");
 		Assert.Equal(couleurs[1], GameObject.FindGameObjectWithTag("table").renderer.materials[2].color);
@@ -150,6 +151,7 @@ public class MenuDeJeuTests {
 			Jeu.Demarrer(scene);
 			Rect r = Camera.main.rect;
 			Assert.Equal(new[] { 0f, 0.125f, 1f, 0.75f }, new[] { r.x, r.y, r.width, r.height }, new Proche());
+			Assert.Contains("camera on viewport (0.000, 0.125, 1.000, 0.750)", Host.Command("screen"));
 			Screen.SetResolution(2560, 1080, true);
 			Jeu.Demarrer(scene);
 			r = Camera.main.rect;
