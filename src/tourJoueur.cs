@@ -28,6 +28,7 @@ public class tourJoueur : MonoBehaviour
     private         int             randnum;
 
     private         bool            fin;
+    private         bool            finLancee;
 
     public  static  bool            changerJoueur;
 
@@ -313,7 +314,9 @@ public class tourJoueur : MonoBehaviour
             monGuiSkin.label.fontSize = Mathf.RoundToInt(Screen.width * 0.022f);
             if (!settings.menuOn)
                 GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.02f, Screen.width * 0.3f, Screen.height * 0.15f), "Fin de la partie !\nLa boule noire est rentrée.");
-            StartCoroutine(Wait5SecForBouleBlanche());
+            if (!finLancee)
+                StartCoroutine(Wait5SecForBouleBlanche());
+            finLancee = true;
         }
     }
 
@@ -330,7 +333,7 @@ public class tourJoueur : MonoBehaviour
             GUI.DrawTexture(new Rect(Screen.width * 0.325f, Screen.height * 0.74f, Screen.width * 0.35f, Screen.height * 0.25f), imageFond, ScaleMode.StretchToFill);
 
             monGuiSkin.button.fontSize = Mathf.RoundToInt(Screen.width * 0.055f);
-            if ((GUI.RepeatButton(new Rect(Screen.width * 0.745f, Screen.height * 0.795f, Screen.width * 0.25f, Screen.height * 0.2f)," Shoot !")))
+            if ((GUI.RepeatButton(new Rect(Screen.width * 0.745f, Screen.height * 0.795f, Screen.width * 0.25f, Screen.height * 0.2f)," Shoot !")) || (button2ui && Input.GetMouseButtonUp(0)))
             {
                 button2ui = true;
 

@@ -52,6 +52,7 @@ public class tourJoueurIA : MonoBehaviour {
 	
 	private bool start = false;
 	private bool fin = false;
+	private bool finLancee = false;
 	
 	private bool button1 = false;
 	public static bool button2ui = false;
@@ -361,7 +362,9 @@ public class tourJoueurIA : MonoBehaviour {
 			
 			if(!settings.menuOn)
 			GUI.Label(new Rect(Screen.width*0.35f, Screen.height*0.02f, Screen.width*0.3f, Screen.height*0.15f),"Fin de la partie !\nLa boule noire est rentrée.");
+			if (!finLancee)
 			StartCoroutine(Wait5SecForBouleBlanche());
+			finLancee = true;
 		}
 	}
 	
@@ -375,7 +378,7 @@ public class tourJoueurIA : MonoBehaviour {
 		GUI.DrawTexture(new Rect(Screen.width * 0.33f, Screen.height * 0.74f, Screen.width * force / 28571, Screen.height *0.25f), imageBarre, ScaleMode.StretchToFill);
 		GUI.DrawTexture(new Rect(Screen.width * 0.325f, Screen.height * 0.74f, Screen.width * 0.35f, Screen.height * 0.25f), imageFond, ScaleMode.StretchToFill);
 		monGuiSkin.button.fontSize = Mathf.RoundToInt(Screen.width * 0.055f);
-		if (GUI.RepeatButton(new Rect(Screen.width * 0.745f, Screen.height * 0.795f, Screen.width * 0.25f, Screen.height * 0.2f), " Shoot !"))
+		if (GUI.RepeatButton(new Rect(Screen.width * 0.745f, Screen.height * 0.795f, Screen.width * 0.25f, Screen.height * 0.2f), " Shoot !") || (button2ui && Input.GetMouseButtonUp(0)))
 		{
 			button2ui = true;
 			if (Input.GetMouseButtonUp(0)) {
@@ -779,7 +782,7 @@ public class tourJoueurIA : MonoBehaviour {
 					float curTarget1 = diff1.sqrMagnitude;
 					
 					if (curTarget + curTarget1 < dist) {
-						dist = curTarget;
+						dist = curTarget + curTarget1;
 						IAtarget = go;
 					}
 					
@@ -810,7 +813,7 @@ public class tourJoueurIA : MonoBehaviour {
 				Vector3 diff1 = IAtrou.transform.position - position;
 				float curTarget1 = diff1.sqrMagnitude;
 				if (curTarget + curTarget1 < dist) {
-					dist = curTarget;
+					dist = curTarget + curTarget1;
 					IAtarget = go;
 				}
 				
@@ -835,7 +838,7 @@ public class tourJoueurIA : MonoBehaviour {
 				float curTarget1 = diff1.sqrMagnitude;
 				
 				if (curTarget + curTarget1 < dist) {
-					dist = curTarget;
+					dist = curTarget + curTarget1;
 					IAtarget = go;
 				}
 			}
@@ -850,7 +853,7 @@ public class tourJoueurIA : MonoBehaviour {
 				float curTarget1 = diff1.sqrMagnitude;
 				
 				if (curTarget + curTarget1 < dist) {
-					dist = curTarget;
+					dist = curTarget + curTarget1;
 					IAtarget = go;
 				}
 			}
@@ -861,12 +864,20 @@ public class tourJoueurIA : MonoBehaviour {
 	{
 		GameObject[] baltrou = GameObject.FindGameObjectsWithTag ("trouKey");
 		
+		IAtrou = null; // Seuls les trous de cette boule comptent ; sans trou dans l'angle, on prend le plus proche
+		GameObject trouProche = null;
+		float distProche = Mathf.Infinity;
 		float dist = Mathf.Infinity;
 		Vector3 position = targetB.transform.position;
 		foreach (GameObject go in baltrou) {
 			
 			Vector3 diff = go.transform.position - position;
 			float curdist = diff.sqrMagnitude;
+			if (curdist < distProche)
+			{
+				distProche = curdist;
+				trouProche = go;
+			}
 			
 			Vector3 newDirection = targetB.transform.position - boule0.transform.position;
 			newDir = Vector3.RotateTowards(boule0.transform.forward, newDirection, 500, 0);
@@ -891,6 +902,10 @@ public class tourJoueurIA : MonoBehaviour {
 					IAtrou = go;
 				}
 			}
+		}
+		if (IAtrou == null)
+		{
+			IAtrou = trouProche;
 		}
 		if (IAtrou != null)
 		{

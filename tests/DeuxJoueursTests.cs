@@ -153,6 +153,8 @@ public class DeuxJoueursTests {
 		Jeu.Faire("wait 1");
 		Assert.True(Jeu.Affiche(noms[a - 1] + " gagne, bravo !"));
 		Assert.Equal(parties + 1, PlayerPrefs.GetInt("nbrPartie2J"));
+		Jeu.Faire("wait 4");
+		Assert.Equal(0, Jeu.Coroutines());
 		Jeu.Faire("click Recommencer");
 		Assert.True(Jeu.Affiche("Confirmer ?"));
 		Jeu.Faire("click non", "click Recommencer", "click Oui", "wait 0.02");

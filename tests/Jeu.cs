@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -61,6 +62,11 @@ static class Jeu {
 	/// <summary>1 or 2 for the player whose turn it is in joueur1Vsjoueur2, else 0.</summary>
 	public static int Tour () {
 		return tourJoueur.phaseActuel == tourJoueur.PhasesTour.CHOIXJOUEUR1 ? 1 : tourJoueur.phaseActuel == tourJoueur.PhasesTour.CHOIXJOUEUR2 ? 2 : 0;
+	}
+
+	/// <summary>How many coroutines the engine is running.</summary>
+	public static int Coroutines () {
+		return ((System.Collections.IList)typeof(Engine).GetField("routines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Count;
 	}
 
 	public static GameObject Blanche => GameObject.Find("bouleBlanche");

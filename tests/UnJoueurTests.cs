@@ -54,6 +54,18 @@ public class UnJoueurTests {
 	}
 
 	[Fact]
+	public void SansTrouDansLAngleLOrdinateurPrendLeTrouLePlusProcheDeSaCible () {
+		Jeu.UnJoueur();
+		// The balls have rolled near the cue ball, where no pocket lies behind them within 24 degrees.
+		foreach (string couleur in new[] { "rouge", "jaune" })
+			foreach (GameObject boule in GameObject.FindGameObjectsWithTag(couleur)) boule.transform.position = new Vector3(-9f, 4.39f, 5.5f);
+		Jeu.Tirer();
+		Jeu.Jusqua(OrdinateurATire);
+		Assert.True(Vector3.Distance(new Vector3(-13.677f, 4.39f, 5.98f), tourJoueurIA.IAtrou.transform.position) < 0.01f);
+		Assert.True(Vector3.Angle(Jeu.Blanche.rigidbody.velocity, tourJoueurIA.IAtarget.transform.position - Jeu.Blanche.transform.position) < 0.5f);
+	}
+
+	[Fact]
 	public void EmpocherContreLOrdinateurSuitLesReglesDuJeuADeux () {
 		Jeu.UnJoueur();
 		Jeu.Tirer();
@@ -101,6 +113,8 @@ public class UnJoueurTests {
 		Assert.True(Jeu.Affiche(tourJoueurIA.nameJoueur + " gagne, bravo !"));
 		Jeu.Faire("wait 2.1");
 		Assert.Equal(new[] { 1, 1, 1 }, Statistiques());
+		Jeu.Faire("wait 9");
+		Assert.Equal(0, Jeu.Coroutines());
 		Jeu.Faire("click Recommencer", "click Oui", "wait 0.02");
 		Jeu.Cliquer("valideName");
 		Jeu.Faire("click Pret !", "wait 2");
