@@ -13,14 +13,14 @@ public class changeCamera : MonoBehaviour {
 		/// Static so that other scripts can read whether the top view is on. Awake resets it
 		/// because static values outlive a scene reload.
 		/// </summary>
-		public static bool booool = false;
+		public static bool vueDessus = false;
 		float distance = 20.0f;
 
 
 		void Awake(){
 				mainCamera.camera.enabled = true;
 				upCamera.camera.enabled = false;
-				booool = false;
+				vueDessus = false;
 		}
 		void Update(){
 	
@@ -41,10 +41,10 @@ public class changeCamera : MonoBehaviour {
 		void OnGUI ()
 		{
 				if (GUI.Button (new Rect (Screen.width * 0.92f, Screen.height * 0.001f, Screen.width * 0.08f, Screen.height * 0.13f), "", stylet)) {
-						if (booool == false) {
-								booool = true;
+						if (vueDessus == false) {
+								vueDessus = true;
 						} else {
-								booool = false;
+								vueDessus = false;
 								mainCamera.camera.enabled = true;
 								upCamera.camera.enabled = false;
 								settings.menuOn = false;
@@ -53,7 +53,7 @@ public class changeCamera : MonoBehaviour {
 
 				// This runs on every OnGUI call, so the movement flags are forced off again and
 				// again for as long as the top view stays on.
-				if (booool == true) {
+				if (vueDessus == true) {
 						mainCamera.camera.enabled = false;
 						upCamera.camera.enabled = true;
 						tourJoueur.mouvementBoule = false;

@@ -1,17 +1,17 @@
 using UnityEngine;
 
 public class music : MonoBehaviour {
-	public static float volumeuh = 0.5f;
+	public static float volume = 0.5f;
 	void Awake()
 	{
 		// Si il existe la clé dans l'enregistrement pour récupérer le volume il la met dans la variable volume
 		if(PlayerPrefs.HasKey("VolumeMusic")){
-			volumeuh = PlayerPrefs.GetFloat("VolumeMusic");
+			volume = PlayerPrefs.GetFloat("VolumeMusic");
 		}
 	}
 
 	void Update () {
 		//En changeant le volume on impacte l'audio.
-		audio.volume=volumeuh;
+		audio.volume=volume;
 	}
 }

@@ -166,7 +166,7 @@ public class settings : MonoBehaviour {
 			index -= framePerSec * Time.deltaTime * 5f;
 		}
 		if(soundAct){
-			music.volumeuh = 0;
+			music.volume = 0;
 		}
 	}
 
@@ -193,7 +193,7 @@ public class settings : MonoBehaviour {
 		}
 
 
-		if(menuOn && !confirm && !confirm2 && !HTPOn && !changeCamera.booool){
+		if(menuOn && !confirm && !confirm2 && !HTPOn && !changeCamera.vueDessus){
 			monGuiSkin.button.fontSize = Mathf.RoundToInt(Screen.width * 0.025f);
 			monGuiSkin.box.fontSize = Mathf.RoundToInt(Screen.width * 0.035f);
 			GUI.Box(new Rect(Screen.width * 0.225f, Screen.height * 0.1f, Screen.width * 0.55f, Screen.height * 0.8f), "Menu" );
@@ -269,12 +269,12 @@ public class settings : MonoBehaviour {
 			GUI.skin.horizontalSliderThumb.fixedHeight = Screen.height * 0.07f;
 			GUI.skin.horizontalSliderThumb.fixedWidth = Screen.width * 0.05f;
 			GUI.skin.horizontalSlider.fixedHeight = Screen.height * 0.03f;
-			music.volumeuh = GUI.HorizontalSlider(new Rect(Screen.width * 0.39f, Screen.height * 0.38f, Screen.width * 0.3f, Screen.height * 0.05f), music.volumeuh, 0.0f, 1.0f);
+			music.volume = GUI.HorizontalSlider(new Rect(Screen.width * 0.39f, Screen.height * 0.38f, Screen.width * 0.3f, Screen.height * 0.05f), music.volume, 0.0f, 1.0f);
 			
-			if(soundAct || music.volumeuh == 0f){
+			if(soundAct || music.volume == 0f){
 				if(GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.345f, Screen.width * 0.09f, Screen.height * 0.1f), " ", SonStyle)){
 					soundAct = false; 
-					music.volumeuh = 0.25f;
+					music.volume = 0.25f;
 			}
 			}else if(!soundAct){
 				if(GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.345f, Screen.width * 0.09f, Screen.height * 0.1f), " ", SonStyle2)){
@@ -297,7 +297,7 @@ public class settings : MonoBehaviour {
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.69f, Screen.height * 0.113f, Screen.width * 0.08f, Screen.height * 0.13f), "X")){
 				audioSettings = false;
-				PlayerPrefs.SetFloat("VolumeMusic", music.volumeuh);
+				PlayerPrefs.SetFloat("VolumeMusic", music.volume);
 			}
 		}
 		if(HTPOn){

@@ -188,9 +188,9 @@ public class tourJoueur : MonoBehaviour
         if (animCanneFin)
         {
             GameObject canne = GameObject.Find("Canne");
-            float townZ = 5.1f;
+            float resetZ = 5.1f;
 
-            if (newPos.z > townZ)
+            if (newPos.z > resetZ)
             {
                 newPos.z -= 30f * Time.deltaTime;
             }

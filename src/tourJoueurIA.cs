@@ -31,7 +31,7 @@ public class tourJoueurIA : MonoBehaviour {
 	public static GameObject IAtarget = null;
 	public static GameObject IAtrou = null;
 	
-	public static float anglays;
+	public static float angleTir;
 	
 	public static bool changerJoueur = false;
 	public static bool faute = false;
@@ -69,7 +69,7 @@ public class tourJoueurIA : MonoBehaviour {
 	
 	private GameObject cam;
 	private GameObject boule0;
-	private GameObject lel;
+	private GameObject viseur;
 	
 	
 
@@ -101,8 +101,8 @@ public class tourJoueurIA : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		lel = new GameObject();
-		lel.name = "lel";
+		viseur = new GameObject();
+		viseur.name = "viseur";
 		dragging = true;
 		premiereBouleJoue = faute = tourJoueur1 = tourOrdinateur = false;
 		instantierBoules();
@@ -116,8 +116,8 @@ public class tourJoueurIA : MonoBehaviour {
 			dragging = true;
 			boule0 = Instantiate (boule) as GameObject; // on active le drag
 			boule0.name = "bouleBlanche";
-			GameObject planfond = GameObject.Find ("plafond"); // on recupere le gameobject plafond
-			Destroy (planfond); // et on le detruit
+			GameObject plaf = GameObject.Find ("plafond"); // on recupere le gameobject plafond
+			Destroy (plaf); // et on le detruit
 			if (!GameObject.Find("ligneBouleBlanche")) // Si le gameobject ligneBouleBlanche n'est pas instancié alors instantie
 			{
 				Instantiate(ligneBlanche).name = "ligneBouleBlanche"; 
@@ -882,21 +882,21 @@ public class tourJoueurIA : MonoBehaviour {
 			Vector3 newDirection = targetB.transform.position - boule0.transform.position;
 			newDir = Vector3.RotateTowards(boule0.transform.forward, newDirection, 500, 0);
 			
-			lel.transform.position = boule0.transform.position;
-			lel.transform.LookAt(go.transform.position);
+			viseur.transform.position = boule0.transform.position;
+			viseur.transform.LookAt(go.transform.position);
 			
-			Vector3 newDirection1 = go.transform.position - lel.transform.position;
+			Vector3 newDirection1 = go.transform.position - viseur.transform.position;
 			
-			newDir2 = Vector3.RotateTowards(lel.transform.forward, newDirection1, 500, 0);			
+			newDir2 = Vector3.RotateTowards(viseur.transform.forward, newDirection1, 500, 0);			
 			
-			float anglo = Vector3.Angle(newDir, newDir2);
+			float angle = Vector3.Angle(newDir, newDir2);
 			
 			float distBouBou = Vector3.Distance(boule0.transform.position, targetB.transform.position);
 			float distBouTrou = Vector3.Distance(boule0.transform.position, go.transform.position);
 			
 			if(distBouBou < distBouTrou)
 			{
-				if(anglo < 24 && curdist < dist)
+				if(angle < 24 && curdist < dist)
 				{
 					dist = curdist;
 					IAtrou = go;
@@ -909,8 +909,8 @@ public class tourJoueurIA : MonoBehaviour {
 		}
 		if (IAtrou != null)
 		{
-		Vector3 newDirection1 = IAtrou.transform.position - lel.transform.position;
-		newDir2 = Vector3.RotateTowards(lel.transform.forward, newDirection1, 500, 0);
+		Vector3 newDirection1 = IAtrou.transform.position - viseur.transform.position;
+		newDir2 = Vector3.RotateTowards(viseur.transform.forward, newDirection1, 500, 0);
 		}
 	}
 	
@@ -918,11 +918,11 @@ public class tourJoueurIA : MonoBehaviour {
 	{
 		if (IAtrou != null) 
 		{
-			anglays = Vector3.Angle(newDir, newDir2);
+			angleTir = Vector3.Angle(newDir, newDir2);
 		}
 		else 
 		{
-			anglays = 2;
+			angleTir = 2;
 		}
 		
 	}

@@ -34,8 +34,8 @@ public class MenuDeJeuTests {
 		Jeu.Faire("click Options", "click Audio");
 		Rect curseur = Engine.drawn.Single(c => c.kind == "Slider").rect;
 		Jeu.Faire($"click {(int)(curseur.x + curseur.width * 0.75f)} {(int)(curseur.y + 5)}", "wait 0.02");
-		Assert.InRange(music.volumeuh, 0.74f, 0.76f);
-		Assert.Equal(music.volumeuh, musique.volume);
+		Assert.InRange(music.volume, 0.74f, 0.76f);
+		Assert.Equal(music.volume, musique.volume);
 		Jeu.Cliquer("SonStyle2");
 		Jeu.Faire("wait 0.02");
 		Assert.Equal(0, musique.volume);
@@ -48,7 +48,7 @@ public class MenuDeJeuTests {
 		Assert.True(settings.bruitAct);
 		Jeu.Faire("click X");
 		Assert.Equal(0.25f, PlayerPrefs.GetFloat("VolumeMusic"));
-		music.volumeuh = 1;
+		music.volume = 1;
 		Application.LoadLevel(scene);
 		Jeu.Faire("wait 0.04");
 		Assert.Equal(0.25f, GameObject.Find("music").audio.volume);

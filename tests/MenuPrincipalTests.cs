@@ -58,10 +58,10 @@ public class MenuPrincipalTests {
 		string fichier = Path.GetTempFileName();
 		File.WriteAllText(fichier, "VolumeMusic\t0.3\n");
 		try {
-			music.volumeuh = 1;
+			music.volume = 1;
 			Jeu.Demarrer("menuPrincipal", fichier);
 			Assert.Equal(0.3f, GameObject.Find("musicIntro").audio.volume);
-			music.volumeuh = 1;
+			music.volume = 1;
 			Jeu.Demarrer("joueur1Vsjoueur2", fichier);
 			Assert.Equal(0.3f, GameObject.Find("music").audio.volume);
 		} finally {
