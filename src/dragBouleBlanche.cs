@@ -8,7 +8,7 @@ using UnityEngine;
 
 public class dragBouleBlanche : MonoBehaviour {
 	private float distance;
-	private bool dragEnd;
+	private bool dragEnCours;
 	
 	//pour avoir les informations de position du main
 	private float Zmax = 5.72f;
@@ -28,13 +28,13 @@ public class dragBouleBlanche : MonoBehaviour {
 		// Keeping the distance taken at the press makes the ball follow the cursor at a fixed
 		// depth along the ray.
 		distance = Vector3.Distance(transform.position, Camera.main.transform.position);		
-		dragEnd = true;
+		dragEnCours = true;
 	}
 	
 	
 	void OnMouseUp()
 	{
-		dragEnd = false;
+		dragEnCours = false;
 	}
 
 	protected virtual bool placement(){
@@ -43,7 +43,7 @@ public class dragBouleBlanche : MonoBehaviour {
 
 		void Update(){
 				if (placement() == true) { 
-						if (dragEnd == true) {
+						if (dragEnCours == true) {
 
 								Ray ray = 
 										Camera.main.

@@ -39,7 +39,7 @@ public class settings : MonoBehaviour {
 	private bool options;
 	private bool audioSettings;
 	private int couleurRange;
-	private bool soundAct;
+	private bool sonCoupe;
 	private GameObject table;
 	private float framePerSec = 10f;
 	private float index = 0.1f;
@@ -165,7 +165,7 @@ public class settings : MonoBehaviour {
 		if(descend && !monte){
 			index -= framePerSec * Time.deltaTime * 5f;
 		}
-		if(soundAct){
+		if(sonCoupe){
 			music.volume = 0;
 		}
 	}
@@ -271,14 +271,14 @@ public class settings : MonoBehaviour {
 			GUI.skin.horizontalSlider.fixedHeight = Screen.height * 0.03f;
 			music.volume = GUI.HorizontalSlider(new Rect(Screen.width * 0.39f, Screen.height * 0.38f, Screen.width * 0.3f, Screen.height * 0.05f), music.volume, 0.0f, 1.0f);
 			
-			if(soundAct || music.volume == 0f){
+			if(sonCoupe || music.volume == 0f){
 				if(GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.345f, Screen.width * 0.09f, Screen.height * 0.1f), " ", SonStyle)){
-					soundAct = false; 
+					sonCoupe = false; 
 					music.volume = 0.25f;
 			}
-			}else if(!soundAct){
+			}else if(!sonCoupe){
 				if(GUI.Button(new Rect(Screen.width * 0.26f, Screen.height * 0.345f, Screen.width * 0.09f, Screen.height * 0.1f), " ", SonStyle2)){
-					soundAct = true;
+					sonCoupe = true;
 				}
 			}
 			GUI.Label(new Rect(Screen.width * 0.35f, Screen.height * 0.6f, Screen.width * 0.3f, Screen.height * 0.15f), "Activer les bruitages ?" ,label);

@@ -395,7 +395,7 @@ public class tourJoueur : MonoBehaviour
 
     public void getChangeJoueur()
     {
-        StartCoroutine(Wait2SecForChange());
+        StartCoroutine(WaitForChange());
         changerJoueur = false;
     }
 
@@ -439,7 +439,7 @@ public class tourJoueur : MonoBehaviour
 
                     if (start)
                         if (!dragging)
-                            StartCoroutine(Wait3Sec());
+                            StartCoroutine(WaitForStart());
                 }
             }
         }
@@ -479,26 +479,26 @@ public class tourJoueur : MonoBehaviour
 
     public void afficherTourJoueur1()
         {
-            string couleurJaune;
+            string couleur;
             if(score.jaune == 1)
-                couleurJaune = "<color=yellow>jaunes</color>";
+                couleur = "<color=yellow>jaunes</color>";
             else if(score.rouge == 1)
-                couleurJaune = "<color=red>rouges</color>";
+                couleur = "<color=red>rouges</color>";
             else
-                couleurJaune = " ";
-            GUI.Label(new Rect(Screen.width * 0.34f, Screen.height * 0.01f, Screen.width * 0.32f, Screen.height * 0.2f), "Tour de " + nameJoueur1 + "\nJoue les : " + couleurJaune);
+                couleur = " ";
+            GUI.Label(new Rect(Screen.width * 0.34f, Screen.height * 0.01f, Screen.width * 0.32f, Screen.height * 0.2f), "Tour de " + nameJoueur1 + "\nJoue les : " + couleur);
         }
 
     public void afficherTourJoueur2()
         {
-            string couleurJaune;
+            string couleur;
             if(score.jaune == 2)
-                couleurJaune = "<color=yellow>jaunes</color>";
+                couleur = "<color=yellow>jaunes</color>";
             else if(score.rouge == 2)
-                couleurJaune = "<color=red>rouges</color>";
+                couleur = "<color=red>rouges</color>";
             else
-                couleurJaune = " ";
-            GUI.Label(new Rect(Screen.width * 0.34f, Screen.height * 0.01f, Screen.width * 0.32f, Screen.height * 0.2f), "Tour de " + nameJoueur2 + "\nJoue les : " + couleurJaune);
+                couleur = " ";
+            GUI.Label(new Rect(Screen.width * 0.34f, Screen.height * 0.01f, Screen.width * 0.32f, Screen.height * 0.2f), "Tour de " + nameJoueur2 + "\nJoue les : " + couleur);
 		}
 
     IEnumerator Wait5SecForBouleBlanche()
@@ -572,7 +572,7 @@ public class tourJoueur : MonoBehaviour
         }
     }
 
-    IEnumerator Wait3Sec()
+    IEnumerator WaitForStart()
     {
         yield return new WaitForSeconds(1.5f);
         if (start)
@@ -586,7 +586,7 @@ public class tourJoueur : MonoBehaviour
         start = false;    
     }
 
-    IEnumerator Wait2SecForChange()
+    IEnumerator WaitForChange()
     {
         yield return new WaitForSeconds(9f);
         if (phaseActuel == PhasesTour.CHANGEMENT)

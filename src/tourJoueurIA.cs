@@ -410,7 +410,7 @@ public class tourJoueurIA : MonoBehaviour {
 	{
 		buttonIA1 = false;
 		
-		StartCoroutine(Wait1SecForShoot());	
+		StartCoroutine(WaitForShoot());	
 		
 		animCanneFinIA = true;
 		if (faute)
@@ -453,7 +453,7 @@ public class tourJoueurIA : MonoBehaviour {
 			GUI.Label(new Rect(Screen.width*0.34f, Screen.height*0.01f, Screen.width*0.32f, Screen.height*0.2f),nameJoueur + " commence !\nPlace la boule blanche");
 			if (start == true && dragging == false)
 			{
-				StartCoroutine(Wait3Sec(1.5f)); // Attente que l'utilsiateur est placé la boule blanche avant d'enclencher le jeu 
+				StartCoroutine(WaitForStart(1.5f)); // Attente que l'utilsiateur est placé la boule blanche avant d'enclencher le jeu 
 			}
 		}		
 	}
@@ -534,7 +534,7 @@ public class tourJoueurIA : MonoBehaviour {
 		
 	}
 	
-	IEnumerator Wait3Sec(float sec) // Attend le nombre de secondes donné 
+	IEnumerator WaitForStart(float sec) // Attend le nombre de secondes donné 
 	{
 		yield return new WaitForSeconds(sec); // Attend avant de commencer le jeu
 		if (start) 
@@ -618,7 +618,7 @@ public class tourJoueurIA : MonoBehaviour {
 		getChangeJoueur();
 	}
 	
-	IEnumerator Wait1SecForShoot()
+	IEnumerator WaitForShoot()
 	{
 		yield return new WaitForSeconds(2f);
 		
@@ -774,15 +774,15 @@ public class tourJoueurIA : MonoBehaviour {
 				foreach (GameObject go in balRou) { // et on créer une boucle pour choper la boule la plus proche 
 					
 					Vector3 diff = go.transform.position - position;
-					float curTarget = diff.sqrMagnitude;
+					float curDist = diff.sqrMagnitude;
 					
 					GetTrouProche(go);
 					
 					Vector3 diff1 = IAtrou.transform.position - position;
-					float curTarget1 = diff1.sqrMagnitude;
+					float curDistTrou = diff1.sqrMagnitude;
 					
-					if (curTarget + curTarget1 < dist) {
-						dist = curTarget + curTarget1;
+					if (curDist + curDistTrou < dist) {
+						dist = curDist + curDistTrou;
 						IAtarget = go;
 					}
 					
@@ -805,15 +805,15 @@ public class tourJoueurIA : MonoBehaviour {
 			foreach (GameObject go in balJ) {
 
 				Vector3 diff = go.transform.position - position;
-				float curTarget = diff.sqrMagnitude;
+				float curDist = diff.sqrMagnitude;
 				
 				
 				GetTrouProche(go);
 				
 				Vector3 diff1 = IAtrou.transform.position - position;
-				float curTarget1 = diff1.sqrMagnitude;
-				if (curTarget + curTarget1 < dist) {
-					dist = curTarget + curTarget1;
+				float curDistTrou = diff1.sqrMagnitude;
+				if (curDist + curDistTrou < dist) {
+					dist = curDist + curDistTrou;
 					IAtarget = go;
 				}
 				
@@ -830,30 +830,30 @@ public class tourJoueurIA : MonoBehaviour {
 			foreach (GameObject go in balR) {
 				
 				Vector3 diff = go.transform.position - position;
-				float curTarget = diff.sqrMagnitude;
+				float curDist = diff.sqrMagnitude;
 			
 				GetTrouProche(go);
 				
 				Vector3 diff1 = IAtrou.transform.position - position;
-				float curTarget1 = diff1.sqrMagnitude;
+				float curDistTrou = diff1.sqrMagnitude;
 				
-				if (curTarget + curTarget1 < dist) {
-					dist = curTarget + curTarget1;
+				if (curDist + curDistTrou < dist) {
+					dist = curDist + curDistTrou;
 					IAtarget = go;
 				}
 			}
 			foreach (GameObject go in balJ) {
 				
 				Vector3 diff = go.transform.position - position;
-				float curTarget = diff.sqrMagnitude;
+				float curDist = diff.sqrMagnitude;
 				
 				GetTrouProche(go);
 				
 				Vector3 diff1 = IAtrou.transform.position - position;
-				float curTarget1 = diff1.sqrMagnitude;
+				float curDistTrou = diff1.sqrMagnitude;
 				
-				if (curTarget + curTarget1 < dist) {
-					dist = curTarget + curTarget1;
+				if (curDist + curDistTrou < dist) {
+					dist = curDist + curDistTrou;
 					IAtarget = go;
 				}
 			}
