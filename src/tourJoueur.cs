@@ -166,16 +166,16 @@ public class tourJoueur : MonoBehaviour
             {
                 if (force > 7000)
                 {
-                    force += ((5000 * 1f) * Time.deltaTime);
+                    force += 5000f * Time.deltaTime;
                 }
                 else
                 {
-                    force += ((2500 * (1f * 2)) * Time.deltaTime);
+                    force += 2500f * 2 * Time.deltaTime;
                 }
             }
             if (descend && !monte)
             {
-                    force -= ((2500 * (1f * 2)) * Time.deltaTime);
+                    force -= 2500f * 2 * Time.deltaTime;
             }
             
             if (canne != null)
@@ -324,10 +324,6 @@ public class tourJoueur : MonoBehaviour
     {
         if(phaseActuel != PhasesTour.CHANGEMENT)
         {
-            GUIStyle otherTxt = new GUIStyle();
-            otherTxt.alignment = TextAnchor.UpperCenter;
-            otherTxt.fontSize = Mathf.RoundToInt(Screen.width * 0.02f);
-
             GUI.DrawTexture(new Rect(Screen.width * 0.325f, Screen.height * 0.74f, Screen.width * 0.35f, Screen.height * 0.25f), imageFondDessous, ScaleMode.StretchToFill);
             GUI.DrawTexture(new Rect(Screen.width * 0.33f, Screen.height * 0.74f, Screen.width * force/28571, Screen.height * 0.25f), imageBarre, ScaleMode.StretchToFill);
             GUI.DrawTexture(new Rect(Screen.width * 0.325f, Screen.height * 0.74f, Screen.width * 0.35f, Screen.height * 0.25f), imageFond, ScaleMode.StretchToFill);

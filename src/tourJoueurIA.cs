@@ -370,10 +370,6 @@ public class tourJoueurIA : MonoBehaviour {
 	
 	public void bouton1Joueur () // Affichage du bouton1
 	{
-		GUIStyle style = new GUIStyle();
-		style.alignment = TextAnchor.UpperCenter;
-		style.fontSize = Mathf.RoundToInt(Screen.width * 0.02f);
-
 		GUI.DrawTexture(new Rect(Screen.width * 0.325f, Screen.height * 0.74f, Screen.width * 0.35f, Screen.height * 0.25f), imageFondDessous, ScaleMode.StretchToFill);
 		GUI.DrawTexture(new Rect(Screen.width * 0.33f, Screen.height * 0.74f, Screen.width * force / 28571, Screen.height *0.25f), imageBarre, ScaleMode.StretchToFill);
 		GUI.DrawTexture(new Rect(Screen.width * 0.325f, Screen.height * 0.74f, Screen.width * 0.35f, Screen.height * 0.25f), imageFond, ScaleMode.StretchToFill);
@@ -482,8 +478,7 @@ public class tourJoueurIA : MonoBehaviour {
 				Destroy(GameObject.Find("ligneBouleBlanche"));
 			}
 			
-			Rigidbody gameObjectsRigidBody;
-			gameObjectsRigidBody = boule0.AddComponent<Rigidbody>(); // Puis la boule se voit attribué un RigidBody, pour qu'il puisse ensuite avoir une physique via unity 
+			Rigidbody gameObjectsRigidBody = boule0.AddComponent<Rigidbody>(); // Puis la boule se voit attribué un RigidBody, pour qu'il puisse ensuite avoir une physique via unity 
 			gameObjectsRigidBody.mass = 1;
 			gameObjectsRigidBody.drag = 1;
 			gameObjectsRigidBody.angularDrag = 1;
@@ -562,18 +557,14 @@ public class tourJoueurIA : MonoBehaviour {
 		}
 		
 		yield return new WaitForSeconds(2);
-		if (GameObject.Find("plafond")) 
-		{
-		}
-		else
+		if (!GameObject.Find("plafond")) 
 		{
 			Instantiate(plafond).name = "plafond";
 		}
 		
 		if (boule0.rigidbody == null)
 		{
-			Rigidbody gameObjectsRigidBody;
-			gameObjectsRigidBody = boule0.AddComponent<Rigidbody>();
+			Rigidbody gameObjectsRigidBody = boule0.AddComponent<Rigidbody>();
 			gameObjectsRigidBody.mass = 1;
 			gameObjectsRigidBody.drag = 1;
 			gameObjectsRigidBody.angularDrag = 1;
@@ -930,11 +921,8 @@ public class tourJoueurIA : MonoBehaviour {
 	
 	void calculPuissance() 
 	{
-		float distAvecLaCible = 0f;
-		float distTarAvecTrou = 0f;
-		
-		distAvecLaCible = Vector3.Distance(boule0.transform.position, IAtarget.transform.position);
-		distTarAvecTrou = Vector3.Distance(IAtarget.transform.position, IAtrou.transform.position);
+		float distAvecLaCible = Vector3.Distance(boule0.transform.position, IAtarget.transform.position);
+		float distTarAvecTrou = Vector3.Distance(IAtarget.transform.position, IAtrou.transform.position);
 		
 		float distTotalBouTrou = distAvecLaCible + distTarAvecTrou;
 		
