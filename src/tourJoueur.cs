@@ -195,11 +195,11 @@ public class tourJoueur : MonoBehaviour
                 newPos.z -= 30f * Time.deltaTime;
             }
             else
-                newPos.z = 5.1f;
+                newPos.z = resetZ;
 
             canne.transform.localPosition = newPos;
 
-            if (canne.transform.localPosition.z == 5.1f)
+            if (canne.transform.localPosition.z == resetZ)
             {
                 StartCoroutine(ShootBalleJoueur());
                 animCanneFin = false;

@@ -211,12 +211,12 @@ public class tourJoueurIA : MonoBehaviour {
 			}
 			else 
 			{
-				newPos.z = 5.1f;
+				newPos.z = resetZ;
 			}
 			
 			canne.transform.localPosition = newPos; 
 			
-			if (canne.transform.localPosition.z == 5.1f) 
+			if (canne.transform.localPosition.z == resetZ) 
 			{
 				StartCoroutine(ShootBalleJoueur ());
 				animCanneFin = false;
@@ -236,7 +236,7 @@ public class tourJoueurIA : MonoBehaviour {
 			}
 			else 
 			{
-				newPos.z = 8f;
+				newPos.z = resetZ;
 				animCanneFinIA = false;
 				newPos.z = 5.1f;
 			}
