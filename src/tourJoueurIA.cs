@@ -162,8 +162,8 @@ public class tourJoueurIA : MonoBehaviour {
 		if (button2ui) // Si on lache le Shoot 
 		{
 			GameObject canne = GameObject.Find("Canne");
-			float resetZ = 5.1f;
-			resetZ += force * 0.00012f;
+			float z = 5.1f;
+			z += force * 0.00012f;
 			
 			if (force > 10000f) // Condition pour faire monter ou descendre la barre de progression 
 			{
@@ -195,7 +195,7 @@ public class tourJoueurIA : MonoBehaviour {
 			if (canne != null) 
 			{
 				
-				newPos = new Vector3(0f, 1.2f, resetZ);
+				newPos = new Vector3(0f, 1.2f, z);
 				canne.transform.localPosition = newPos;
 			}
 		}
